@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class DespawnBehindCar : MonoBehaviour
+{
+public GameObject Car;
+public int Max_distance; 
+    
+    // Update is called once per frame
+    public void Update()
+    {
+	if(transform.position.x < Car.transform.position.x - Max_distance)
+	Destroy(gameObject);
+	}
+	
+		public void Main ()
+	{
+	Car = GameObject.Find("Car");
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ExplosionDestroyer : MonoBehaviour
+{
+		
+public void OnTriggerEnter (Collider collision)
+		{
+	if(collision.gameObject.name == "Explosion")
+	Destroy(gameObject);
+	}	
+}

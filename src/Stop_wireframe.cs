@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Stop_wireframe : MonoBehaviour
+{
+public void OnPreRender() 
+{
+	GL.wireframe = false;
+}
+}
