@@ -69,7 +69,7 @@ public static class Host
 					Run(1);
 					break;
 				case "objects":
-					return string.Concat(Engine.objects.Select(o => new string(' ', Depth(o.transform) * 2) + o.name + " at " + o.transform.position + " scale " + o.transform.localScale + "\n"));
+					return string.Concat(Engine.objects.Select(o => new string(' ', Depth(o.transform) * 2) + o.name + " at " + o.transform.position + " turned " + o.transform.eulerAngles + " scale " + o.transform.localScale + "\n"));
 				default:
 					return "unknown command: " + line + "\n";
 			}
