@@ -30,7 +30,7 @@ namespace UnityEngine
 			public double resume;
 		}
 
-		// For the tests: back to a new start, with no levels, objects or prefs.
+		// For the host and the tests: back to a new start, with no levels, objects or prefs.
 		public static void Reset()
 		{
 			Drop(o => true);
