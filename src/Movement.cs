@@ -27,7 +27,7 @@ public float Speed_modifier;
 
 
 	//Decelleration for the horizontal position
-	if(!(Input.GetKey(KeyCode.A)|| Input.GetKey(KeyCode.D)))
+	if(!(Input.GetKey(KeyCode.A)|| Input.GetKey(KeyCode.D)|| Input.GetKey(KeyCode.LeftArrow)|| Input.GetKey(KeyCode.RightArrow)))
 			rigidbody.velocity = new Vector3(rigidbody.velocity.x, rigidbody.velocity.y, rigidbody.velocity.z*0.9f);
 
     }

@@ -145,9 +145,9 @@ public class JobTests
 		Host.Do("hold A 20");
 		Assert.InRange(Car.rigidbody.velocity.z, 14, 17);
 		Drive("hold RightArrow 20");
-		Assert.True(Car.transform.position.z < -1);
+		Assert.InRange(Car.rigidbody.velocity.z, -17, -14);
 		Drive("hold LeftArrow 20");
-		Assert.True(Car.transform.position.z > 1);
+		Assert.InRange(Car.rigidbody.velocity.z, 14, 17);
 	}
 
 	[Fact]
