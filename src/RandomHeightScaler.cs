@@ -12,11 +12,9 @@ public class RandomHeightScaler : MonoBehaviour
     {
         int RanNum;
         RanNum = UnityEngine.Random.Range(25, 125);
-        Vector3 temp = transform.localScale;
         float Ypos;
-        transform.localScale = temp = new Vector3(temp.x, temp.y = RanNum, temp.z);
+        transform.localScale = new Vector3(transform.localScale.x, RanNum, transform.localScale.z);
         Ypos = transform.localScale.y / 2;
-        Vector3 temp2 = transform.position;
-        transform.position = temp2 = new Vector3(temp2.x, temp2.y = Ypos, temp2.z);
+        transform.position = new Vector3(transform.position.x, Ypos, transform.position.z);
     }
 }
