@@ -52,8 +52,7 @@ public static int Score;
 	
 	public IEnumerator Blink(float waitTime) 
 	{
-	GameObject car_model = null;
-	car_model = GameObject.Find("Car/Car_Model");
+	GameObject car_model = GameObject.Find("Car/Car_Model");
 	
     var endTime = Time.time + waitTime;
     
