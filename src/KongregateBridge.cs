@@ -14,7 +14,7 @@ public void OnKongregateAPILoaded (object userInfoString)
 
 	Debug.Log("ON KONG");
 	
-	string[] userInfoParts = ((string) userInfoString).Split("|"[0]);
+	string[] userInfoParts = ((string) userInfoString).Split('|');
 	userId = int.Parse(userInfoParts[0]);
 	username = userInfoParts[1];
 	gameAuthToken = userInfoParts[2];
