@@ -1,4 +1,4 @@
-// A test a job (J1-J20 of GAPS.md), played through example/'s levels and commands, and the rules they rest on.
+// A test a job, played through example/'s levels and commands, and the rules they rest on.
 // The engine's state is static: the tests run one at a time. PlayerPrefs stay in memory or a temporary file.
 using System.Collections.Generic;
 using System.IO;
@@ -57,7 +57,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J1_FirstRunOnlySetsVolumeThenMenuLoads()
+	public void FirstRunOnlySetsVolumeThenMenuLoads()
 	{
 		string file = Path.GetTempFileName();
 		File.Delete(file);
@@ -73,7 +73,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J2_PageCallbackFillsTheBridgeAndTheScoreIsSubmittedEachFrame()
+	public void PageCallbackFillsTheBridgeAndTheScoreIsSubmittedEachFrame()
 	{
 		Play("wait 1");
 		PlayerPrefs.SetInt("Player Score", 42);
@@ -84,7 +84,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J3_VolumeSliderIsAppliedWithinItsRange()
+	public void VolumeSliderIsAppliedWithinItsRange()
 	{
 		Assert.Contains("volume 0.8", Play("wait 2", "slide 0.8"));
 		Assert.Contains("volume 1 |", Host.Do("slide 3"));
@@ -92,7 +92,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J4_MainMenuButtonsAndCreditsLayer()
+	public void MainMenuButtonsAndCreditsLayer()
 	{
 		string credits = Play("wait 2", "click Credits");
 		Assert.Contains("label \"Crash sound effect by SoundFan\"\n  label \"Health sound effect by AudioMaker\"\n  button \"Back\"", credits);
@@ -103,13 +103,13 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J5_FullScreenAtTheDisplaysResolution()
+	public void FullScreenAtTheDisplaysResolution()
 	{
 		Assert.Contains("screen 1920x1080 full screen", Play("wait 2"));
 	}
 
 	[Fact]
-	public void J6_ScoreBoardShowsTheDistanceAndLeadsOn()
+	public void ScoreBoardShowsTheDistanceAndLeadsOn()
 	{
 		Play("wait 1");
 		PlayerPrefs.SetInt("Player Score", 123);
@@ -120,7 +120,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J7_CarIsPushedThenAcceleratesUpToMaxVelocityAndIsKeptAwake()
+	public void CarIsPushedThenAcceleratesUpToMaxVelocityAndIsKeptAwake()
 	{
 		Assert.Contains("speed 20.0", Drive());
 		Assert.Contains("z 0.0 speed 22.0", Host.Do("wait 50"));
@@ -135,7 +135,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J8_SteeringPushesSidewaysUpToTheCapAndDampsWhenReleased()
+	public void SteeringPushesSidewaysUpToTheCapAndDampsWhenReleased()
 	{
 		Drive("hold D 20");
 		Assert.True(Car.transform.position.z < -3);
@@ -151,7 +151,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J9_HealthShownAndPauseStopsTime()
+	public void HealthShownAndPauseStopsTime()
 	{
 		Assert.Contains("label \"Health: 3\"", Drive());
 		string paused = Host.Do("press P");
@@ -162,7 +162,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J10_GameOverByHealthOrSpeedSavesTheDistance()
+	public void GameOverByHealthOrSpeedSavesTheDistance()
 	{
 		Drive();
 		Player_stats.Health = 0;
@@ -181,7 +181,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J11_StreetPiecesFarBehindAreReplacedFurtherAhead()
+	public void StreetPiecesFarBehindAreReplacedFurtherAhead()
 	{
 		Drive();
 		Car.transform.position = new Vector3(400, 0.5f, 50);
@@ -190,7 +190,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J12_OneFormationPerSpawnPointPastX100AndPillarsOnTheGround()
+	public void OneFormationPerSpawnPointPastX100AndPillarsOnTheGround()
 	{
 		Drive("wait 1");
 		Assert.Equal(new float[] { 200, 300, 400 }, Roots("(Clone)").Select(o => o.transform.position.x).OrderBy(x => x));
@@ -226,7 +226,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J13_CrashCostsHealthOnceWhileInvulnerable()
+	public void CrashCostsHealthOnceWhileInvulnerable()
 	{
 		Drive();
 		List<GameObject> obstacles = Engine.objects.FindAll(o => o.GetComponent<Collide_Damage>() != null);
@@ -266,7 +266,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J14_MedkitHealsAndGoes()
+	public void MedkitHealsAndGoes()
 	{
 		Drive();
 		string screen = PickUp<Medkit>(Spawner.Mine_field_with_health, 0);
@@ -275,7 +275,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J15_ShieldMakesInvulnerableAndBlinks()
+	public void ShieldMakesInvulnerableAndBlinks()
 	{
 		Drive();
 		string screen = PickUp<Shield>(Spawner.Spinner_archway_with_shield, 10);
@@ -284,7 +284,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J16_ObjectsFarBehindTheCarAreRemoved()
+	public void ObjectsFarBehindTheCarAreRemoved()
 	{
 		Drive();
 		WaitFor("Bomber(Clone)");
@@ -298,7 +298,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J17_MovingObstaclesTurnAndSlide()
+	public void MovingObstaclesTurnAndSlide()
 	{
 		Drive();
 		Transform arrow = Part<Rotate>(Place(Spawner.Spinner_arrow_formation, 5000, 0, 0)).transform;
@@ -321,7 +321,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J18_BomberMadeAtTheTriggerDropsOneBomb()
+	public void BomberMadeAtTheTriggerDropsOneBomb()
 	{
 		Drive();
 		Player_stats.invulnerable = 100;
@@ -341,7 +341,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J19_BombExplodesGrowsShrinksAndRemovesWhatItTouches()
+	public void BombExplodesGrowsShrinksAndRemovesWhatItTouches()
 	{
 		Drive();
 		Place(GameObject.Find("BomberTrigger").GetComponent<BomberTrigger>().Bomber.GetComponent<DropBomb>().Bomb, 1000, 4, 14);
@@ -360,7 +360,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J20_OneCameraDrawsInWireframeTheOtherSolid()
+	public void OneCameraDrawsInWireframeTheOtherSolid()
 	{
 		Assert.Contains("camera Main Camera: solid\ncamera Wireframe Camera: wireframe", Drive());
 		Assert.False(GL.wireframe);
