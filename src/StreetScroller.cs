@@ -18,7 +18,7 @@ public class StreetScroller : MonoBehaviour
     {
         // With Max_distance 200 and the car at x 450, a piece at 240 is recycled, since 240 < 250,
         // and its replacement appears at 740.
-        if ((transform.position.x < Car.transform.position.x - Max_distance))
+        if (transform.position.x < Car.transform.position.x - Max_distance)
         {
             UnityEngine.Object.Instantiate(Street, new Vector3(transform.position.x + 500, transform.position.y, transform.position.z), transform.rotation);
             Destroy(gameObject);
